@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts at 1, so default(GADBannerSize) is 0 and names no size.
+/// </summary>
+public enum GADBannerSize
+{
+	BANNER = 1,
+	SMART_BANNER = 2,
+	FULL_BANNER = 3,
+	LEADERBOARD = 4,
+	MEDIUM_RECTANGLE = 5
+}

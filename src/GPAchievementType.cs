@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// TYPE_STANDARD is 0 and the default; incremental is 1.
+/// </summary>
+public enum GPAchievementType {
+	TYPE_STANDARD = 0,
+	TYPE_INCREMENTAL = 1
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Real-time is 0 and the default.
+/// </summary>
+public enum GP_InvitationType {
+	INVITATION_TYPE_REAL_TIME = 0,
+	INVITATION_TYPE_TURN_BASED = 1
+}

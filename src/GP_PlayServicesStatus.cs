@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Values are sparse and out of order, so don't index arrays by them.
+/// </summary>
+public enum GP_PlayServicesStatus {
+	SUCCESS = 0,
+	SERVICE_MISSING = 1,
+	SERVICE_UPDATING = 18,
+	SERVICE_VERSION_UPDATE_REQUIRED = 2,
+	SERVICE_DISABLED = 3,
+	SERVICE_INVALID = 9
+}
