@@ -69,6 +69,7 @@ public class LevelClearCondition : MonoBehaviour {
 		if (other.gameObject.tag == "Truck") {
 			
 			startCalculatingDistance = false;
+			handObject.SetActive (false);
 			timer = 0f;
 			imageComplete.GetComponent<UnityEngine.UI.Image>().fillAmount = timer;
 
