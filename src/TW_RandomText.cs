@@ -130,9 +130,9 @@ public class TW_RandomText : MonoBehaviour
     {
         for (int a = 0; a < _List.Count; a++)
         {
-            // Only breaks at or after the index are inserted; earlier ones are already in the
-            // revealed prefix.
-            if (сharIndex - 1 < _List[a]) _TEXT = _TEXT.Insert(_List[a], "\n");
+            // Only breaks at or after the index replace their random character; earlier ones are
+            // already in the revealed prefix.
+            if (сharIndex - 1 < _List[a]) _TEXT = _TEXT.Remove(_List[a], 1).Insert(_List[a], "\n");
         }
         return _TEXT;
     }
