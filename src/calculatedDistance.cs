@@ -28,6 +28,9 @@ public class calculatedDistance : MonoBehaviour {
         if (other.tag == "Player")
         {
             condition=true;
+            // A new jump counts from 20, and the last one's pending Deactivate no longer runs.
+            CancelInvoke("Deactivate");
+            score = 20;
             textobject.SetActive(true);
         }
     }
@@ -39,8 +42,6 @@ public class calculatedDistance : MonoBehaviour {
             // textobject needs an Animator with a "Popup" state.
             textobject.GetComponent<Animator>().Play("Popup");
             textobject.GetComponent<Text>().text="Final Jump :"+score.ToString("0")+" Metres";
-            // A re-entry within these 4 seconds is still hidden and reset to 20 by the pending
-            // call.
             Invoke("Deactivate", 4.0f);
             condition = false;
         }

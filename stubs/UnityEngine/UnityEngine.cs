@@ -50,7 +50,12 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Host.Later(time, () => Host.Call(this, methodName, null));
+            Host.Later(time, () => Host.Call(this, methodName, null), (this, methodName));
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Host.waiting.RemoveAll(w => Equals(w.invoke, (this, methodName)));
         }
 
         // Runs to the first yield at once; a WaitForSeconds resumes it in a later frame.
@@ -191,7 +196,7 @@ namespace UnityEngine
     public static class Host
     {
         internal static List<GameObject> objects = new List<GameObject>();
-        static List<(float due, int frame, Action run)> waiting = new List<(float, int, Action)>();
+        internal static List<(float due, int frame, Action run, object invoke)> waiting = new List<(float, int, Action, object)>();
         static float now;
         static int frames;
 
@@ -237,7 +242,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void Later(float seconds, Action run) { waiting.Add((now + seconds, frames, run)); }
+        // An Invoke keeps its behaviour and method name, so that CancelInvoke finds it.
+        internal static void Later(float seconds, Action run, object invoke = null) { waiting.Add((now + seconds, frames, run, invoke)); }
 
         // Calls a method by name, private too, with the value where it takes one.
         internal static void Call(MonoBehaviour target, string methodName, object value)
