@@ -31,7 +31,7 @@ public class TW_RandomText : MonoBehaviour
 
     public string ORIGINAL_TEXT; // text from Text
     float time;
-    int сharIndex;
+    int charIndex;
     bool start;
     /// <summary>
     /// Steps per revealed character. It must be at least 1, because time starts at 0 and is
@@ -58,7 +58,7 @@ public class TW_RandomText : MonoBehaviour
     public void StartTypewriter()
     {
         start = true;
-        сharIndex = 0;
+        charIndex = 0;
         time = 0;
     }
     /// <summary>
@@ -66,7 +66,7 @@ public class TW_RandomText : MonoBehaviour
     /// </summary>
     public void SkipTypewriter() // Пропуск рандомизации
     {
-        сharIndex = ORIGINAL_TEXT.Length - 1;
+        charIndex = ORIGINAL_TEXT.Length - 1;
     }
     void NewLineCheck(string S)
     {
@@ -79,13 +79,13 @@ public class TW_RandomText : MonoBehaviour
         // At Length the full text is shown; the index then becomes Length + 1, this body is
         // skipped and start stays false. For "Hi" with timeOut 1 the steps are "??", "H?", "Hi",
         // then stop.
-        if (сharIndex != ORIGINAL.Length + 1)
+        if (charIndex != ORIGINAL.Length + 1)
         {
             string chars = GetCharsType(Charstype); // выбор типа вывода текста
             var randomString = new string(Enumerable.Repeat(chars, ORIGINAL.Length) // подставляем тип
                                                  .Select(s => s[random.Next(s.Length)])// случайности
                                                  .ToArray());
-            gameObject.GetComponent<Text>().text = ORIGINAL.Substring(0, сharIndex) + randomString.Substring(сharIndex);  // основные строки :D
+            gameObject.GetComponent<Text>().text = ORIGINAL.Substring(0, charIndex) + randomString.Substring(charIndex);  // основные строки :D
             time++; 
             // WaitForSeconds uses scaled time, so while Time.timeScale is 0 the step never
             // finishes and the reveal holds. A step also lasts at least one frame.
@@ -97,13 +97,13 @@ public class TW_RandomText : MonoBehaviour
     IEnumerator MakeRandomTextWithNewLine(string ORIGINAL, List<int> List) //итерация для случайного текста
     {
         start = false;
-        if (сharIndex != ORIGINAL.Length + 1)
+        if (charIndex != ORIGINAL.Length + 1)
         {
             string chars = GetCharsType(Charstype); // выбор типа вывода текста
             var randomString = new string(Enumerable.Repeat(chars, ORIGINAL.Length) // подставляем тип
                                                  .Select(s => s[random.Next(s.Length)])// случайности
                                                  .ToArray());
-            string TEXT = ORIGINAL.Substring(0, сharIndex) + randomString.Substring(сharIndex);
+            string TEXT = ORIGINAL.Substring(0, charIndex) + randomString.Substring(charIndex);
             // In the scrambled tail the newlines became random characters, so the breaks are put
             // back to keep the line layout.
             TEXT = InsertNewLine(TEXT, List); // добавляем перенос строки.
@@ -132,7 +132,7 @@ public class TW_RandomText : MonoBehaviour
         {
             // Only breaks at or after the index replace their random character; earlier ones are
             // already in the revealed prefix.
-            if (сharIndex - 1 < _List[a]) _TEXT = _TEXT.Remove(_List[a], 1).Insert(_List[a], "\n");
+            if (charIndex - 1 < _List[a]) _TEXT = _TEXT.Remove(_List[a], 1).Insert(_List[a], "\n");
         }
         return _TEXT;
     }
@@ -152,7 +152,7 @@ public class TW_RandomText : MonoBehaviour
         if (time == timeOut) // контроль счетчика времени и вычитания
         {
             time = 0;
-            сharIndex++;
+            charIndex++;
         }
     }
 }
