@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class textttt : MonoBehaviour {
 
-	public textttt () {}
-
 	// Use this for initialization
 	void Start () {
 	
